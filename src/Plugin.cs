@@ -78,9 +78,9 @@ namespace WelleLia
             if (cameraObj && Input.GetKeyUp(KeyCode.Equals))
             {
                 Camera c = cameraObj.GetComponent<Camera>();
-                // Each press subtracts 5 while the size is still above 0. Starting from 40, the
-                // size can step down to exactly 0.
-                if (c.orthographicSize > 0)
+                // Each press subtracts 5 while the size is still above 5, so starting from 40 the
+                // steps are 40, 35, … 5, and the map always keeps a view.
+                if (c.orthographicSize > 5)
                 {
                     c.orthographicSize -= 5;
                 }

@@ -56,4 +56,14 @@ public class PluginTests
         Press(KeyCode.Minus, 50);
         Assert.Equal(250, Map.orthographicSize);
     }
+
+    [Fact]
+    public void EqualsZoomsInDownTo5()
+    {
+        Press(KeyCode.M);
+        Press(KeyCode.Equals, 20);
+        Assert.Equal(5, Map.orthographicSize);
+        Press(KeyCode.Minus);
+        Assert.Equal(10, Map.orthographicSize);
+    }
 }
