@@ -18,5 +18,5 @@ while (Console.ReadLine() is string line)
     }
     Camera c = o.GetComponent<Camera>();
     Vector3 p = o.transform.position;
-    Console.WriteLine($"{line}: {(o.activeSelf ? "shown" : "hidden")} at {p.x},{p.y},{p.z} size {c.orthographicSize} rect {c.rect.x},{c.rect.y} mask {c.cullingMask}");
+    Console.WriteLine($"{line}: {(o.activeSelf ? "shown" : "hidden")} at {p.x},{p.y},{p.z} size {c.orthographicSize}");
 }
