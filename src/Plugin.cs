@@ -26,10 +26,10 @@ namespace WelleLia
             if (Input.GetKeyUp(KeyCode.M))
             {
                 // This looks the player up again on every press.
-                player = GameObject.FindGameObjectWithTag("Player").gameObject;
-                // The camera is built only on the first press. Later presses toggle whether it is
+                player = GameObject.FindGameObjectWithTag("Player")?.gameObject;
+                // The camera is built on the first press with a player. Later presses toggle whether it is
                 // active.
-                if (!cameraObj)
+                if (!cameraObj && player)
                 {
                     cameraObj = new GameObject();
                     cameraObj.AddComponent<Camera>();
@@ -53,7 +53,7 @@ namespace WelleLia
 
                     cameraObj.transform.SetParent(player.transform);
                 }
-                else
+                else if (cameraObj)
                 {
                     if (cameraObj.activeSelf)
                     {

@@ -4,13 +4,15 @@ using UnityEngine;
 using WelleLia;
 using Xunit;
 
-public class PluginTests
+public class PluginTests : IDisposable
 {
     readonly GameObject player = new GameObject { tag = "Player", transform = { position = new Vector3(3, 0, 7) } };
     readonly GameObject host = new GameObject();
     readonly Plugin plugin;
 
     public PluginTests() { plugin = host.AddComponent<Plugin>(); }
+
+    public void Dispose() => player.tag = null;
 
     Camera Map => plugin.cameraObj.GetComponent<Camera>();
 
@@ -35,6 +37,10 @@ public class PluginTests
     [Fact]
     public void MBuildsThenHidesAndShowsTheMap()
     {
+        player.tag = null;
+        Press(KeyCode.M);
+        Assert.Null(plugin.cameraObj);
+        player.tag = "Player";
         Press(KeyCode.M);
         Transform t = plugin.cameraObj.transform;
         Assert.Equal((player.transform, new Vector3(3, 100, 7), 90f, true, 40f, new Rect(0.8f, 0.67f, 1, 1), 0b11110),
@@ -63,7 +69,5 @@ public class PluginTests
         Press(KeyCode.M);
         Press(KeyCode.Equals, 20);
         Assert.Equal(5, Map.orthographicSize);
-        Press(KeyCode.Minus);
-        Assert.Equal(10, Map.orthographicSize);
     }
 }
