@@ -26,7 +26,7 @@ namespace WelleLia
             if (Input.GetKeyUp(KeyCode.M))
             {
                 // This looks the player up again on every press.
-                player = GameObject.FindGameObjectWithTag("Player")?.gameObject;
+                player = GameObject.FindGameObjectWithTag("Player");
                 // The camera is built on the first press with a player. Later presses toggle whether it is
                 // active.
                 if (!cameraObj && player)
